@@ -116,7 +116,7 @@ namespace ContactsSortOrder
     {
         ProjectData.SetProjectError(exc);
         string msg = "Error ocurred during shutdown.  Reason: " +  Information.Err().Description;
-        MsgBoxResult buttons = MsgBoxResult.Ok;
+        MsgBoxResult buttons = (MsgBoxResult)MsgBoxStyle.OkOnly;
         string source = "ContactsSortOrder.YSShutdown";
         CYSUtil.YSUtil_MsgBox(ref msg, ref buttons, ref source);
         ProjectData.ClearProjectError();
