@@ -141,15 +141,15 @@ namespace ContactsSortOrder
             // This needs YSStartup to have set m_engine first; otherwise the null reference is
             // caught and reported with line 6.
             Microsoft.Office.Interop.Outlook.Application outlook = m_engine.olApp;
-            var nameSpace1 = outlook.GetNamespace("MAPI");
+            var nameSpace = outlook.GetNamespace("MAPI");
             line = 8;
-            MAPIFolder folder = nameSpace1.GetDefaultFolder(OlDefaultFolders.olFolderContacts);
+            MAPIFolder folder = nameSpace.GetDefaultFolder(OlDefaultFolders.olFolderContacts);
             line = 10;
             string folderName = folder.Name;
             line = 12;
             string entryId = folder.EntryID;
             line = 14;
-            string str = folder.StoreID;
+            string storeId = folder.StoreID;
             line = 16;
             // The count is written before the folder entries. If a later write fails, FolderCount
             // is already 1, so the next call will not retry the entries.
@@ -158,9 +158,9 @@ namespace ContactsSortOrder
             // FolderEntryId1 and FolderStoreId1.
             Interaction.SaveSetting(CYSUtil.YSUtil_GetAppTitle(), m_section, "FolderName1", folderName);
             Interaction.SaveSetting(CYSUtil.YSUtil_GetAppTitle(), m_section, "FolderEntryId1", entryId);
-            Interaction.SaveSetting(CYSUtil.YSUtil_GetAppTitle(), m_section, "FolderStoreId1", str);
+            Interaction.SaveSetting(CYSUtil.YSUtil_GetAppTitle(), m_section, "FolderStoreId1", storeId);
             folder = null;
-            nameSpace1 = null;
+            nameSpace = null;
             outlook = null;
         }
     } catch (System.Exception exc) {
