@@ -28,7 +28,7 @@ namespace ContactsSortOrder
     {
     }
 
-    private void Class_Terminate_Renamed()
+    private void Class_Terminate()
     {
       m_engine = null;
     }
